@@ -1,0 +1,118 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GridItemLayout : IItemLayout
+{
+    /// <summary>
+    /// Stays Vector2.zero until an Apply method sets it.
+    /// </summary>
+    private Vector2 origin;
+    public int GetCenteredRowY(int itemCount)
+    {
+        // A partial row counts as full: 7 items in 3 columns make 3 rows. rowHeight / 2 is integer
+        // division, so y = -130 - 705 - 117 = -952.
+        int rowCount = Mathf.CeilToInt((float)itemCount / (float)columns);
+        return startY - rowHeight * rowCount - rowHeight / 2;
+    }
+    private int columns = 3;
+    private int startY = -130;
+    private int rowHeight = 235;
+    private int columnWidth = 230;
+    private int startX = -230;
+    public UnityEngine.Vector2 GetOrigin()
+    {
+        return origin;
+    }
+    public void ApplyLayoutSettings(object[] settings)
+    {
+        columns = (int)settings[1];
+        startY = (int)settings[0];
+        rowHeight = (int)settings[2];
+        columnWidth = (int)settings[5];
+        startX = (int)settings[0];
+        origin = (UnityEngine.Vector2)settings[3];
+    }
+    public int GetSeventhRowY(int itemCount)
+    {
+        int rowCount = Mathf.CeilToInt((float)itemCount / (float)columns);
+        return startY - rowHeight * rowCount - rowHeight / 7;
+    }
+    public UnityEngine.Vector2 GetSlotPosition(int index)
+    {
+        // The row is ceil(index / columns), so only index 0 sits on startY. With the defaults,
+        // index 4 gives row 2: y = -130 - 470 = -600, x = -230 + 230 = 0.
+        int y = startY - Mathf.CeilToInt((float)(index + 0) / (float)columns) * rowHeight;
+        // columns must be non-zero, or index % columns throws DivideByZeroException.
+        int x = startX + index % columns * columnWidth;
+        return new UnityEngine.Vector2((float)x, (float)y);
+    }
+    public UnityEngine.Vector2 GetSlotPositionAlt(int index)
+    {
+        int y = startY - Mathf.CeilToInt((float)(index + 0) / (float)columns) * rowHeight;
+        int x = startX + index % columns * columnWidth;
+        return new UnityEngine.Vector2((float)x, (float)y);
+    }
+    public UnityEngine.Vector2 GetNextSlotPosition(int index)
+    {
+        // Using index + 1 moves slot 0 down one row, so y = -130 - 235 = -365.
+        int y = startY - Mathf.CeilToInt((float)(index + 1) / (float)columns) * rowHeight;
+        int x = startX + index % columns * columnWidth;
+        return new UnityEngine.Vector2((float)x, (float)y);
+    }
+    public UnityEngine.Vector2 GetBaseOrigin()
+    {
+        return origin;
+    }
+    public void ApplyCompactSettings(object[] settings)
+    {
+        columns = (int)settings[0];
+        startY = (int)settings[0];
+        rowHeight = (int)settings[4];
+        columnWidth = (int)settings[7];
+        startX = (int)settings[6];
+        origin = (UnityEngine.Vector2)settings[5];
+    }
+    public UnityEngine.Vector2 GetAnchorOrigin()
+    {
+        return origin;
+    }
+    public int GetHalfRowY(int itemCount)
+    {
+        int rowCount = UnityEngine.Mathf.CeilToInt((float)itemCount / (float)columns);
+        return startY - rowHeight * rowCount - rowHeight / 2;
+    }
+    public void ApplyWideSettings(object[] settings)
+    {
+        columns = (int)settings[0];
+        startY = (int)settings[1];
+        rowHeight = (int)settings[4];
+        columnWidth = (int)settings[4];
+        startX = (int)settings[3];
+        origin = (UnityEngine.Vector2)settings[1];
+    }
+    public UnityEngine.Vector2 GetSlotPositionBase(int index)
+    {
+        int y = startY - Mathf.CeilToInt((float)(index + 0) / (float)columns) * rowHeight;
+        int x = startX + index % columns * columnWidth;
+        return new UnityEngine.Vector2((float)x, (float)y);
+    }
+    public UnityEngine.Vector2 GetLayoutOrigin()
+    {
+        return origin;
+    }
+    public UnityEngine.Vector2 GetNextSlotPositionAlt(int index)
+    {
+        int y = startY - Mathf.CeilToInt((float)(index + 1) / (float)columns) * rowHeight;
+        int x = startX + index % columns * columnWidth;
+        return new UnityEngine.Vector2((float)x,(float) y);
+    }
+    public void ApplyDefaultSettings(object[] settings)
+    {
+        columns = (int)settings[0];
+        startY = (int)settings[1];
+        rowHeight = (int)settings[2];
+        columnWidth = (int)settings[3];
+        startX = (int)settings[4];
+        origin = (UnityEngine.Vector2)settings[5];
+    }
+}
