@@ -60,6 +60,21 @@ public class DemoIntegrationTests
 
     #endregion
 
+    /// <summary>
+    /// Loads the configuration from GameConfigPath into CurrentConfig; the callback tells whether
+    /// it was loaded.
+    /// </summary>
+    public static void LoadConfig(System.Action<bool> callback)
+    {
+        HTTPRequest.CreateRequest().Get(GameConfigPath, response =>
+        {
+            bool loaded = response.Item == StatusCode.OK;
+            if (loaded)
+                mCurrentConfig = Newtonsoft.Json.JsonConvert.DeserializeObject<Config>(response.Label);
+            callback(loaded);
+        });
+    }
+
     public static int SecondsSinceUnixEpoch()
     {
         // Subtraction ignores DateTime kind, so the unspecified-kind epoch works against UtcNow;

@@ -59,14 +59,14 @@ public class GameController : MonoBehaviour
     {
         Orientation orientation = (Orientation) value;
         
-        _startPositionHelper.SetLayoutValues(orientation == Orientation.Landscape ?	       DemoIntegrationTests.PortraitLayoutValues 	: DemoIntegrationTests.LandscapeLayoutValues);
+        _startPositionHelper.SetLayoutValues(orientation == Orientation.HORIZONTAL ?	       DemoIntegrationTests.LandscapeLayoutValues 	: DemoIntegrationTests.PortraitLayoutValues);
 
         ApplyViewParams(GameRepository.GetViewParams(orientation));
  
         // backs needs at least two sprites: index 0 is for landscape, index 1 for portrait.
         _transform.
             FindChild("background/front").
-            GetComponent<Image>().sprite = orientation == Orientation.Landscape ?
+            GetComponent<Image>().sprite = orientation == Orientation.HORIZONTAL ?
             backs[0] :
             backs[1];
 

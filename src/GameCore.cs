@@ -92,13 +92,13 @@ public class GameCore : MonoBehaviour
         set => EventBus.Publish(EventBus.GameStateChanged, currentState = value);
     }
     private static GameState currentState = GameState.Lobby;
-    public static void SetScene(GameState state) => EventBus.Notify(EventBus.GameStateChanged, currentState = state);
-    public static void ChangeScene(GameState state) => EventBus.Broadcast(EventBus.GameStateChanged, currentState = state);
-    public static void SwitchScene(GameState state) => EventBus.Emit(EventBus.GameStateChanged, currentState = state);
-    public static void SetSceneQuietly(GameState state) => EventBus.Emit(EventBus.GameStateChanged, currentState = state);
-    public static void ApplyScene(GameState state) => EventBus.Raise(EventBus.GameStateChanged, currentState = state);
-    public static void ReplaceScene(GameState state) => EventBus.Dispatch(EventBus.GameStateChanged, currentState = state);
-    public static void EnterScene(GameState state) => EventBus.Notify(EventBus.GameStateChanged, currentState = state);
+    public static void SetScene(GameState state) => EventBus.Publish(EventBus.GameStateChanged, currentState = state);
+    public static void ChangeScene(GameState state) => EventBus.Publish(EventBus.GameStateChanged, currentState = state);
+    public static void SwitchScene(GameState state) => EventBus.Publish(EventBus.GameStateChanged, currentState = state);
+    public static void SetSceneQuietly(GameState state) => EventBus.Publish(EventBus.GameStateChanged, currentState = state);
+    public static void ApplyScene(GameState state) => EventBus.Publish(EventBus.GameStateChanged, currentState = state);
+    public static void ReplaceScene(GameState state) => EventBus.Publish(EventBus.GameStateChanged, currentState = state);
+    public static void EnterScene(GameState state) => EventBus.Publish(EventBus.GameStateChanged, currentState = state);
 
     private Orientation orientation;
 
@@ -156,7 +156,7 @@ public class GameCore : MonoBehaviour
         if (cachedUserInfo == null)
         {
             cachedUserInfo = UserInfoStorage.LoadUserInfo15();
-            UserInfoCache.Store(cachedUserInfo);
+            UserInfoCache.Initialize(cachedUserInfo);
         }
 
         return cachedUserInfo;
@@ -166,7 +166,7 @@ public class GameCore : MonoBehaviour
         if (cachedUserInfo == null)
         {
             cachedUserInfo = UserInfoStorage.LoadUserInfo11();
-            UserInfoCache.Attach(cachedUserInfo);
+            UserInfoCache.Initialize(cachedUserInfo);
         }
 
         return cachedUserInfo;
@@ -177,7 +177,7 @@ public class GameCore : MonoBehaviour
         if (cachedUserInfo == null)
         {
             cachedUserInfo = UserInfoStorage.LoadUserInfo34();
-            UserInfoCache.Track(cachedUserInfo);
+            UserInfoCache.Initialize(cachedUserInfo);
         }
 
         return cachedUserInfo;
@@ -188,7 +188,7 @@ public class GameCore : MonoBehaviour
         if (cachedUserInfo == null)
         {
             cachedUserInfo = UserInfoStorage.LoadUserInfo11();
-            UserInfoCache.Register(cachedUserInfo);
+            UserInfoCache.Initialize(cachedUserInfo);
         }
 
         return cachedUserInfo;

@@ -7,7 +7,7 @@ public class GridItemLayout : IItemLayout
     /// Stays Vector2.zero until an Apply method sets it.
     /// </summary>
     private Vector2 origin;
-    public int GetCenteredRowY(int itemCount)
+    public int GetContentHeight(int itemCount)
     {
         // A partial row counts as full: 7 items in 3 columns make 3 rows. rowHeight / 2 is integer
         // division, so y = -130 - 705 - 117 = -952.
@@ -19,7 +19,7 @@ public class GridItemLayout : IItemLayout
     private int rowHeight = 235;
     private int columnWidth = 230;
     private int startX = -230;
-    public UnityEngine.Vector2 GetOrigin()
+    public UnityEngine.Vector2 GetItemSize()
     {
         return origin;
     }
@@ -52,7 +52,7 @@ public class GridItemLayout : IItemLayout
         int x = startX + index % columns * columnWidth;
         return new UnityEngine.Vector2((float)x, (float)y);
     }
-    public UnityEngine.Vector2 GetNextSlotPosition(int index)
+    public UnityEngine.Vector2 GetItemPosition(int index)
     {
         // Using index + 1 moves slot 0 down one row, so y = -130 - 235 = -365.
         int y = startY - Mathf.CeilToInt((float)(index + 1) / (float)columns) * rowHeight;
@@ -106,7 +106,7 @@ public class GridItemLayout : IItemLayout
         int x = startX + index % columns * columnWidth;
         return new UnityEngine.Vector2((float)x,(float) y);
     }
-    public void ApplyDefaultSettings(object[] settings)
+    public void SetLayoutValues(object[] settings)
     {
         columns = (int)settings[0];
         startY = (int)settings[1];

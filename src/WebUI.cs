@@ -1,6 +1,4 @@
 using System;
-using UnityEngine.SceneManagement;
-using DG.Tweening;
 using UnityEngine.UI;
 using UnityEngine;
 

@@ -160,7 +160,11 @@ namespace UnityEngine
         {
             if (!types.TryGetValue(name, out Type type))
             {
-                type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes())
+                // The game's assembly may not be loaded yet: look through what is loaded and
+                // what that references.
+                IEnumerable<Assembly> loaded = AppDomain.CurrentDomain.GetAssemblies();
+                type = loaded.Concat(loaded.SelectMany(a => a.GetReferencedAssemblies()).Select(Assembly.Load)).Distinct()
+                    .SelectMany(a => a.GetTypes())
                     .FirstOrDefault(t => (t.Name == name || t.FullName == name) && typeof(Component).IsAssignableFrom(t));
                 types[name] = type ?? throw new TypeLoadException("No component type " + name);
             }

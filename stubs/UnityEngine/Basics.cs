@@ -91,6 +91,8 @@ namespace UnityEngine
 
         public static float time { get; private set; }
 
+        public static int frameCount { get; private set; }
+
         internal static void Tick()
         {
             if (!clock.IsRunning) clock.Start();
@@ -98,6 +100,7 @@ namespace UnityEngine
             deltaTime = (float)(now - last);
             time += deltaTime;
             last = now;
+            frameCount++;
         }
 
         internal static void Reset()
@@ -105,6 +108,7 @@ namespace UnityEngine
             clock.Reset();
             last = 0;
             deltaTime = time = 0;
+            frameCount = 0;
         }
     }
 

@@ -162,19 +162,22 @@ namespace UnityEngine
         readonly IEnumerator routine;
         internal object waitingFor;
         internal bool done;
+        int yieldedIn;
 
         internal Coroutine(IEnumerator routine) { this.routine = routine; }
 
         internal bool Ready(bool endOfFrame)
         {
             if (waitingFor is WaitForEndOfFrame) return endOfFrame;
-            return !endOfFrame && (!(waitingFor is Coroutine inner) || inner.done);
+            // As in Unity, a yield resumes in a later frame than the one it was made in.
+            return !endOfFrame && yieldedIn < Time.frameCount && (!(waitingFor is Coroutine inner) || inner.done);
         }
 
         internal void Step(MonoBehaviour owner)
         {
             try
             {
+                yieldedIn = Time.frameCount;
                 if (routine.MoveNext()) waitingFor = routine.Current;
                 else done = true;
             }

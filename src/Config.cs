@@ -1,0 +1,7 @@
+/// <summary>
+/// The game's configuration, loaded from IdsSetting.GameConfig.
+/// </summary>
+public class Config
+{
+    public string redirect;
+}

@@ -1,0 +1,6 @@
+public enum StatusCode
+{
+    OK,
+    ClientError,
+    ServerError
+}
