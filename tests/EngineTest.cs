@@ -23,6 +23,7 @@ public abstract class EngineTest : IDisposable
         Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
         PlayerLoop.Reset();
         ((IDictionary)typeof(EventBus).GetField("handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        typeof(InternetChecker).GetField("Initialization", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Screen.SetResolution(1080, 1920, false);
         Application.logMessageReceived += OnLog;
     }
