@@ -31,7 +31,7 @@ public class SlotCredits : MonoBehaviour
     }
 
     /// <summary>
-    /// One more line, back to one past the last payline; shows the lines played.
+    /// One more line, back to one after the last payline; shows that many paylines.
     /// </summary>
     public void incLinesPlayed()
     {
