@@ -18,9 +18,9 @@ namespace UnityTest
         }
 
         /// <summary>
-        /// Message is overridden to report only the creation location.
+        /// The stack trace reports where the assertion was created.
         /// </summary>
-        public override string Message
+        public override string StackTrace
         {
             get
             {
