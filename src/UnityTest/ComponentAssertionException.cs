@@ -18,9 +18,9 @@ namespace UnityTest
         }
 
         /// <summary>
-        /// The stack trace reports where the assertion was created.
+        /// Message is overridden to report only the creation location.
         /// </summary>
-        public override string StackTrace
+        public override string Message
         {
             get
             {
