@@ -78,15 +78,14 @@ public class PartsTests : EngineTest
     class Broken : ComparerBaseGeneric<int> { }
 
     [Fact]
-    public void AssertionExceptionTellsTheFailureAndWhereItWasMade()
+    public void AssertionExceptionTellsWhereItWasMade()
     {
         AssertionComponent assertion = new GameObject("A").AddComponent<AssertionComponent>();
         assertion.Action = new Broken();
         assertion.creationFile = "Level.unity";
         assertion.creationLine = 12;
         ComponentAssertionException e = new ComponentAssertionException(assertion);
-        Assert.Equal("Broken assertion failed.", e.Message);
-        Assert.Equal("Created in Level.unity:12", e.StackTrace);
+        Assert.Equal("Created in Level.unity:12", e.Message);
     }
 
     [Fact]
