@@ -55,7 +55,7 @@ public class SlotCompute : MonoBehaviour
 			}
 
 			// We have checked all of the reels for this symbol set.  Compare them to the best found so far.
-			if (icon >= matchingSymbols && icon > 0)
+			if (icon > 0)
 			{
 				int pays = slot.setPays[s].pays[icon-1] * slot.refs.credits.betPerLine;
 				if (pays > maxPayout)
