@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -117,7 +116,6 @@ public class SlotTests : EngineTest
     [Fact]
     public void TheSpinSceneTurnsTheGuiOffAndItsButtonSpinsAndStops()
     {
-        typeof(GuiManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Scenes.Spin();
         Frames(1);
         Slot slot = PlayerLoop.Find("5ReelSlot2D(Clone)").GetComponent<Slot>();
