@@ -5,12 +5,6 @@ public interface ReporterBase
     void Initialize();
 }
 
-public class YandexAppMetricaConfig
-{
-    public string ApiKey;
-}
+public class YandexAppMetricaConfig { }
 
-public class ClientEventInfo
-{
-    public string Name;
-}
+public class ClientEventInfo { }

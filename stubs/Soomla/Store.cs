@@ -21,13 +21,9 @@ namespace Soomla.Store
         public VirtualItem(string name, string description, string itemId)
         {
             Name = name;
-            Description = description;
-            ItemId = itemId;
         }
 
         public string Name { get; private set; }
-        public string Description { get; private set; }
-        public string ItemId { get; private set; }
     }
 
     public class VirtualCurrency : VirtualItem
@@ -40,11 +36,9 @@ namespace Soomla.Store
         public PurchaseWithMarket(string productId, double price)
         {
             ProductId = productId;
-            Price = price;
         }
 
         public string ProductId { get; private set; }
-        public double Price { get; private set; }
     }
 
     public class PurchasableVirtualItem : VirtualItem
@@ -61,25 +55,12 @@ namespace Soomla.Store
     public class VirtualCurrencyPack : PurchasableVirtualItem
     {
         public VirtualCurrencyPack(string name, string description, string itemId, int currencyAmount, string currencyItemId, PurchaseWithMarket purchaseType)
-            : base(name, description, itemId, purchaseType)
-        {
-            CurrencyAmount = currencyAmount;
-            CurrencyItemId = currencyItemId;
-        }
-
-        public int CurrencyAmount { get; private set; }
-        public string CurrencyItemId { get; private set; }
+            : base(name, description, itemId, purchaseType) { }
     }
 
-    public class VirtualGood : PurchasableVirtualItem
-    {
-        public VirtualGood(string name, string description, string itemId, PurchaseWithMarket purchaseType) : base(name, description, itemId, purchaseType) { }
-    }
+    public class VirtualGood { }
 
-    public class VirtualCategory
-    {
-        public string Name;
-    }
+    public class VirtualCategory { }
 
     public static class StoreEvents
     {

@@ -4,12 +4,7 @@ using UnityEngine;
 
 namespace UnityTest
 {
-    public interface IResultIdentity
-    {
-        string Name { get; }
-        string FullName { get; }
-        string Id { get; }
-    }
+    public interface IResultIdentity { }
 
     public enum OutcomeKind { Success, Failure, Error, Ignored, Skipped, Cancelled }
 
