@@ -46,6 +46,13 @@ public abstract class EngineTest : IDisposable
         for (int i = 0; i < count; i++) PlayerLoop.Frame();
     }
 
+    // A tap on the IMGUI; the second frame draws what it changed.
+    protected static void Tap(float x, float y)
+    {
+        GUI.Click(x, y);
+        Frames(2);
+    }
+
     // Runs frames, a few milliseconds apart, until the condition holds.
     protected static void RunUntil(Func<bool> condition, int frames = 300)
     {

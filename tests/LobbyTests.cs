@@ -41,11 +41,7 @@ public class LobbyTests : EngineTest
     }
 
     // The "<" of the open web view.
-    static void BackToLobby()
-    {
-        GUI.Click(50, 50);
-        Frames(2);
-    }
+    static void BackToLobby() { Tap(50, 50); }
 
     static void Resume()
     {

@@ -15,13 +15,6 @@ public class SlotTests : EngineTest
         return slot;
     }
 
-    // A tap on the IMGUI; the second frame draws what it changed.
-    static void Click(float x, float y)
-    {
-        GUI.Click(x, y);
-        Frames(2);
-    }
-
     static bool Drawn(string text) { return GUI.LastFrame.Any(d => d.text == text); }
 
     static bool Shown(Slot slot, string line) { return slot.transform.Find("Lines/" + line).gameObject.activeSelf; }
@@ -38,12 +31,12 @@ public class SlotTests : EngineTest
         Slot slot = Machine();
         slot.winTime = 0;
         foreach (FrequencyWrapper reel in slot.reelFrequencies) reel.freq = new List<int> { 1, 0, 0, 0, 0, 0, 0 };
-        Click(880, 1895);
+        Tap(880, 1895);
         Assert.True(Shown(slot, "Line0"));
-        Click(100, 1900);
+        Tap(100, 1900);
         Assert.True(Drawn("Stop") && Drawn("Credits: 98"));
         Assert.False(Shown(slot, "Line0"));
-        Click(100, 1900);
+        Tap(100, 1900);
         Assert.NotEqual(SlotState.spinning, slot.state);
         RunUntil(() => Drawn("Total Won: 40"));
         Assert.True(Drawn("0"));
@@ -59,7 +52,7 @@ public class SlotTests : EngineTest
     {
         Slot slot = Machine();
         slot.refs.credits.credits = 0;
-        Click(100, 1900);
+        Tap(100, 1900);
         Assert.Equal(SlotState.ready, slot.state);
         Assert.Contains("[Slot] Not enough credits for a bet of 1", Log);
     }
@@ -68,18 +61,18 @@ public class SlotTests : EngineTest
     public void LinesAndBetCycleTheTotalBetFollowsAndGetCreditsAdds100()
     {
         Slot slot = Machine();
-        Click(880, 1895);
-        Click(880, 1895);
+        Tap(880, 1895);
+        Tap(880, 1895);
         Assert.True(Drawn("Lines Played: 3"));
         Assert.True(Shown(slot, "Line2") && !Shown(slot, "Line3"));
-        for (int i = 0; i < 3; i++) Click(980, 1895);
+        for (int i = 0; i < 3; i++) Tap(980, 1895);
         Assert.True(Drawn("Bet Per Line: 20") && Drawn("Total Bet: 60"));
-        Click(980, 1895);
+        Tap(980, 1895);
         Assert.True(Drawn("Bet Per Line: 1"));
-        for (int i = 0; i < 7; i++) Click(880, 1895);
+        for (int i = 0; i < 7; i++) Tap(880, 1895);
         Assert.True(Drawn("Lines Played: 1") && Drawn("Total Bet: 1"));
         Assert.False(Shown(slot, "Line1"));
-        Click(980, 50);
+        Tap(980, 50);
         Assert.True(Drawn("Credits: 200"));
     }
 
@@ -87,12 +80,12 @@ public class SlotTests : EngineTest
     public void ShowPaysListsEachSetsNameAndPaysAndHidePaysClosesThem()
     {
         Machine();
-        Click(880, 50);
+        Tap(880, 50);
         string labels = string.Join(" ", GUI.LastFrame.Where(d => d.kind == "label").Select(d => d.text));
         Assert.Contains("Cherry 1 - 2 2 3 5 4 10 5 20 Lemon - - 5 10 25", labels);
         Assert.Contains("Star - 2 5 20 100", labels);
         Assert.True(Drawn("Pays") && Drawn("Hide Pays"));
-        Click(880, 50);
+        Tap(880, 50);
         Assert.False(Drawn("Pays") || Drawn("Cherry"));
     }
 
@@ -143,7 +136,7 @@ public class SlotTests : EngineTest
         slot.spinTime = 0;
         foreach (FrequencyWrapper reel in slot.reelFrequencies) reel.freq = new List<int> { 1, 0, 0, 0, 0, 0, 0 };
         Frames(1);
-        Click(100, 1900);
+        Tap(100, 1900);
         RunUntil(() => slot.state == SlotState.ready);
         Assert.Contains(message, Log);
         Assert.Equal(0, slot.refs.credits.lastWin);
