@@ -82,7 +82,7 @@ public class LobbyTests : EngineTest
         List<string> cancelled = new List<string>();
         StoreEvents.OnMarketPurchaseCancelled += item => cancelled.Add(item.Name);
         foreach (PayItem pack in GameRepository.GetPacks()) SoomlaStore.BuyMarketItem(pack.PackName, "");
-        Assert.Equal(new[] { "fruitparty", "goldrush", "starspin" }, cancelled);
+        Assert.Equal(new[] { "luckysevens", "fruitparty", "goldrush", "starspin" }, cancelled);
     }
 
     [Fact]
@@ -178,8 +178,8 @@ public class LobbyTests : EngineTest
         Press(1);
         Assert.True(Locked(1));
         Assert.Contains("[GameView] Purchase cancelled: Fruit Party", Log);
-        Press(0);
-        Assert.Contains("[PaymentManager] item not found 1", Log);
+        PaymentManager.Instance.BuyCoins(5, pack => { }, () => { });
+        Assert.Contains("[PaymentManager] item not found 5", Log);
         SoomlaStore.Paid = true;
         Press(1);
         Assert.False(Locked(1));
