@@ -29,14 +29,17 @@ public class GameCore : MonoBehaviour
 
     private void OnOpenCasinoRequested(object data = null)
     {
-        // When services are not ready, OpenCasino is queued on the Ready event; when they are
-        // ready, it opens only if nothing is pending.
+        // When services are not ready, OpenCasino is queued once on the Ready event; when they
+        // are ready, it opens only if nothing is pending.
         if (gameServices.IsReady)
         {
             if (gameServices.PendingCount == 0) OpenCasino();
         }
         else
+        {
+            gameServices.Ready -= OpenCasino;
             gameServices.Ready += OpenCasino;
+        }
     }
 
     private void OpenCasino()
@@ -237,8 +240,8 @@ public class GameCore : MonoBehaviour
         yield return new WaitForEndOfFrame();
 
         EventBus.Subscribe(EventBus.OpenCasinoRequest, OnOpenCasinoRequested);
-        // Subscribing here runs before the singleton check, so a duplicate instance also
-        // subscribes before it is destroyed.
+        // Subscribing here runs before the singleton check, so a duplicate instance
+        // unsubscribes before it is destroyed.
         if (instance == null)
         {
             instance = this;
@@ -255,6 +258,7 @@ public class GameCore : MonoBehaviour
         }
         else
         {
+            EventBus.Unsubscribe(EventBus.OpenCasinoRequest, OnOpenCasinoRequested);
             Destroy(gameObject);
         }
     }

@@ -25,12 +25,12 @@ public class GridItemLayout : IItemLayout
     }
     public void ApplyLayoutSettings(object[] settings)
     {
-        columns = (int)settings[1];
-        startY = (int)settings[0];
+        columns = (int)settings[0];
+        startY = (int)settings[1];
         rowHeight = (int)settings[2];
-        columnWidth = (int)settings[5];
-        startX = (int)settings[0];
-        origin = (UnityEngine.Vector2)settings[3];
+        columnWidth = (int)settings[3];
+        startX = (int)settings[4];
+        origin = (UnityEngine.Vector2)settings[5];
     }
     public int GetSeventhRowY(int itemCount)
     {
@@ -39,16 +39,16 @@ public class GridItemLayout : IItemLayout
     }
     public UnityEngine.Vector2 GetSlotPosition(int index)
     {
-        // The row is ceil(index / columns), so only index 0 sits on startY. With the defaults,
-        // index 4 gives row 2: y = -130 - 470 = -600, x = -230 + 230 = 0.
-        int y = startY - Mathf.CeilToInt((float)(index + 0) / (float)columns) * rowHeight;
+        // The row is index / columns, so indexes 0 to 2 sit on startY. With the defaults,
+        // index 4 gives row 1: y = -130 - 235 = -365, x = -230 + 230 = 0.
+        int y = startY - index / columns * rowHeight;
         // columns must be non-zero, or index % columns throws DivideByZeroException.
         int x = startX + index % columns * columnWidth;
         return new UnityEngine.Vector2((float)x, (float)y);
     }
     public UnityEngine.Vector2 GetSlotPositionAlt(int index)
     {
-        int y = startY - Mathf.CeilToInt((float)(index + 0) / (float)columns) * rowHeight;
+        int y = startY - index / columns * rowHeight;
         int x = startX + index % columns * columnWidth;
         return new UnityEngine.Vector2((float)x, (float)y);
     }
@@ -66,7 +66,7 @@ public class GridItemLayout : IItemLayout
     public void ApplyCompactSettings(object[] settings)
     {
         columns = (int)settings[0];
-        startY = (int)settings[0];
+        startY = (int)settings[1];
         rowHeight = (int)settings[4];
         columnWidth = (int)settings[7];
         startX = (int)settings[6];
@@ -86,13 +86,13 @@ public class GridItemLayout : IItemLayout
         columns = (int)settings[0];
         startY = (int)settings[1];
         rowHeight = (int)settings[4];
-        columnWidth = (int)settings[4];
+        columnWidth = (int)settings[2];
         startX = (int)settings[3];
-        origin = (UnityEngine.Vector2)settings[1];
+        origin = (UnityEngine.Vector2)settings[5];
     }
     public UnityEngine.Vector2 GetSlotPositionBase(int index)
     {
-        int y = startY - Mathf.CeilToInt((float)(index + 0) / (float)columns) * rowHeight;
+        int y = startY - index / columns * rowHeight;
         int x = startX + index % columns * columnWidth;
         return new UnityEngine.Vector2((float)x, (float)y);
     }

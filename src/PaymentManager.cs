@@ -42,6 +42,12 @@ public class PaymentManager : MonoBehaviour
         StoreEvents.OnMarketPurchaseCancelled += CanselPurchase;
         SoomlaStore.Initialize(androidPurch);
     }
+    private void OnDestroy()
+    {
+        StoreEvents.OnMarketPurchase -= FinishBuy;
+        StoreEvents.OnSoomlaStoreInitialized -= InitizalizationSuccess;
+        StoreEvents.OnMarketPurchaseCancelled -= CanselPurchase;
+    }
     public void BuyCoins(int id, System.Action<PayItem> success, System.Action fail) 
     {
         #region GooglePlay

@@ -150,6 +150,38 @@ public class LobbyTests : EngineTest
     }
 
     [Fact]
+    public void EverySettingsOrderOfTheGridSetsAllSixValues()
+    {
+        // Three columns from x -230, 230 apart; rows from y 130, 235 apart; items 170 x 200.
+        Vector2 size = new Vector2(170, 200);
+        foreach (System.Action<GridItemLayout> apply in new System.Action<GridItemLayout>[]
+        {
+            grid => grid.ApplyLayoutSettings(new object[] { 3, 130, 235, 230, -230, size }),
+            grid => grid.ApplyCompactSettings(new object[] { 3, 130, 0, 0, 235, size, -230, 230 }),
+            grid => grid.ApplyWideSettings(new object[] { 3, 130, 230, -230, 235, size }),
+        })
+        {
+            GridItemLayout layout = new GridItemLayout();
+            apply(layout);
+            Assert.Equal(new Vector2(0, -340), layout.GetItemPosition(4));
+            Assert.Equal(size, layout.GetItemSize());
+        }
+    }
+
+    [Fact]
+    public void GridSlotsFillTheFirstRowBeforeTheNext()
+    {
+        GridItemLayout layout = new GridItemLayout();
+        Vector2[] slots = { new Vector2(-230, -130), new Vector2(0, -130), new Vector2(230, -130), new Vector2(-230, -365), new Vector2(0, -365), new Vector2(230, -365) };
+        for (int i = 0; i < slots.Length; i++)
+        {
+            Assert.Equal(slots[i], layout.GetSlotPosition(i));
+            Assert.Equal(slots[i], layout.GetSlotPositionAlt(i));
+            Assert.Equal(slots[i], layout.GetSlotPositionBase(i));
+        }
+    }
+
+    [Fact]
     public void AnUnlockedGameOpensAndEscapeClosesItOnlyOnline()
     {
         Profile(0, "", false, 3);

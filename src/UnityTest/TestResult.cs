@@ -231,8 +231,8 @@ namespace UnityTest
 		{
 			if (obj is TestResult)
 			{
-				// Two results compare equal whenever their id hash codes match.
-				return GetHashCode() == obj.GetHashCode();
+				// Two results compare equal whenever their ids match.
+				return id == ((TestResult)obj).id;
 			}
 			return base.Equals(obj);
 		}
