@@ -68,9 +68,9 @@ public class DemoIntegrationTests
     {
         HTTPRequest.CreateRequest().Get(GameConfigPath, response =>
         {
-            bool loaded = response.Item == StatusCode.OK;
+            bool loaded = response.Status == StatusCode.OK;
             if (loaded)
-                mCurrentConfig = Newtonsoft.Json.JsonConvert.DeserializeObject<Config>(response.Label);
+                mCurrentConfig = Newtonsoft.Json.JsonConvert.DeserializeObject<Config>(response.Text);
             callback(loaded);
         });
     }

@@ -1,11 +1,11 @@
 public class PurchaseInfo
 {
-    public StatusCode Item;
-    public string Label;
+    public StatusCode Status;
+    public string Text;
 
-    public PurchaseInfo(StatusCode item, string label)
+    public PurchaseInfo(StatusCode status, string text)
     {
-        this.Item = item;
-        this.Label = label;
+        this.Status = status;
+        this.Text = text;
     }
 }

@@ -69,26 +69,26 @@ public class HttpAndStorageTests : EngineTest, IDisposable
     public void GetCallsBackWithOkAndTheTextThenDestroysItself()
     {
         PurchaseInfo reply = Send((r, done) => r.Get(url + "config", done));
-        Assert.Equal(StatusCode.OK, reply.Item);
-        Assert.Equal("GET  ", reply.Label);
+        Assert.Equal(StatusCode.OK, reply.Status);
+        Assert.Equal("GET  ", reply.Text);
     }
 
     [Fact]
     public void PostSendsTheDataWithAndWithoutHeaders()
     {
         byte[] data = Encoding.UTF8.GetBytes("coins=5");
-        Assert.Equal("POST coins=5 ", Send((r, done) => r.POST(url, data, done)).Label);
+        Assert.Equal("POST coins=5 ", Send((r, done) => r.POST(url, data, done)).Text);
         Dictionary<string, string> head = new Dictionary<string, string> { { "X-Test", "yes" } };
-        Assert.Equal("POST coins=5 yes", Send((r, done) => r.POST(url, data, head, done)).Label);
+        Assert.Equal("POST coins=5 yes", Send((r, done) => r.POST(url, data, head, done)).Text);
     }
 
     [Fact]
     public void AnErrorOrATimeOutGivesClientError()
     {
         PurchaseInfo missing = Send((r, done) => r.Get(url + "missing", done));
-        Assert.Equal(StatusCode.ClientError, missing.Item);
-        Assert.Equal("404 Not Found", missing.Label);
-        Assert.Equal(StatusCode.ClientError, Send((r, done) => r.Get(url + "slow", done), 0).Item);
+        Assert.Equal(StatusCode.ClientError, missing.Status);
+        Assert.Equal("404 Not Found", missing.Text);
+        Assert.Equal(StatusCode.ClientError, Send((r, done) => r.Get(url + "slow", done), 0).Status);
     }
 
     [Fact]
