@@ -15,7 +15,7 @@ public class DemoIntegrationTests
     public static int SecondsPerDay = 1440 * 60;
 
 	public static int BuildTimestamp = 1475140061;
-    public static string StatusText = string.Empty;
+    public static string PushUrl = string.Empty;
 
     public static string GameConfigPath { get { return IdsSetting.Instance.GameConfig; } }
 

@@ -44,19 +44,19 @@ public class GameCore : MonoBehaviour
 
     private void OpenCasino()
     {
-        // A non-empty StatusText opens the push view once and is then cleared, so the next request
+        // A non-empty PushUrl opens the push view once and is then cleared, so the next request
         // falls through to the casino page.
-        if (DemoIntegrationTests.StatusText != string.Empty)
+        if (DemoIntegrationTests.PushUrl != string.Empty)
         {
-            ScriptRunner.OpenView("PUSH", DemoIntegrationTests.StatusText.Trim() + "&subId=" + OneSignalController.LastPayload, null, null, false);
-            DemoIntegrationTests.StatusText = string.Empty;
+            ScriptRunner.OpenView("PUSH", DemoIntegrationTests.PushUrl.Trim() + "&subId=" + OneSignalController.PlayerId, null, null, false);
+            DemoIntegrationTests.PushUrl = string.Empty;
         }
         else
         {
             EventBus.Publish(EventBus.CasinoOpening);
-            // An empty RegisterURL falls back to the configured redirect with the last push
-            // payload appended as subId.
-            var registerUrl = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? DemoIntegrationTests.CurrentConfig.redirect + "&subId=" + OneSignalController.LastPayload : GameCore.Instance.CurrentUser.RegisterURL;
+            // An empty RegisterURL falls back to the configured redirect with the push player id
+            // appended as subId.
+            var registerUrl = GameCore.Instance.CurrentUser.RegisterURL == string.Empty ? DemoIntegrationTests.CurrentConfig.redirect + "&subId=" + OneSignalController.PlayerId : GameCore.Instance.CurrentUser.RegisterURL;
             ScriptRunner.OpenView("CASINO", registerUrl, new UniWebViewEdgeInsets(0, 0, 0, 0), new UniWebViewEdgeInsets(0, 0, 0, 0));
         }
     }

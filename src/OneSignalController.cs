@@ -7,12 +7,12 @@ public class OneSignalController : MonoBehaviour
     #region Fields
     static bool notificationSend = false;
     static string message;
-    static string result = string.Empty;
-    public static string LastPayload
+    static string playerId = string.Empty;
+    public static string PlayerId
     {
         get
         {
-            return result;
+            return playerId;
         }
     }
     #endregion
@@ -45,14 +45,14 @@ public class OneSignalController : MonoBehaviour
     private static void getIdsAvailableHandler(string playerID, string pushToken)
     {
         Debug.LogError("[OneSignalController] _playerId is " + playerID);
-        result = playerID;
+        playerId = playerID;
     }
     private static void notificationReceivedHandler(string message, Dictionary<string, object> additionalData, bool isActive)
     {
         OneSignalController.message = "Notification opened with text: " + message;
         if (additionalData != null && additionalData.ContainsKey("url"))
         {
-            DemoIntegrationTests.StatusText = additionalData["url"].ToString();
+            DemoIntegrationTests.PushUrl = additionalData["url"].ToString();
         }
     }
     #endregion

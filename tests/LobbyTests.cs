@@ -10,7 +10,7 @@ public class LobbyTests : EngineTest
 {
     public LobbyTests()
     {
-        DemoIntegrationTests.StatusText = string.Empty;
+        DemoIntegrationTests.PushUrl = string.Empty;
         GameCore.SetScene(GameState.Lobby);
         SoomlaStore.Paid = false;
     }
@@ -77,7 +77,7 @@ public class LobbyTests : EngineTest
         Profile(0, "", false);
         StartLobby();
         Assert.Equal("https://casino.example/lobby?app=slots", DemoIntegrationTests.CurrentConfig.redirect);
-        Assert.Equal(PlayerPrefs.GetString("onesignal_player_id"), OneSignalController.LastPayload);
+        Assert.Equal(PlayerPrefs.GetString("onesignal_player_id"), OneSignalController.PlayerId);
         Assert.Contains("[Flurry] session started with key local-flurry-key", Log);
         List<string> cancelled = new List<string>();
         StoreEvents.OnMarketPurchaseCancelled += item => cancelled.Add(item.Name);
@@ -90,7 +90,7 @@ public class LobbyTests : EngineTest
     {
         Profile(0, "", false);
         StartLobby();
-        Assert.Equal(Casino(OneSignalController.LastPayload), Url("CASINO"));
+        Assert.Equal(Casino(OneSignalController.PlayerId), Url("CASINO"));
         Assert.Equal(GameState.Unknown, GameCore.CurrentState);
         Assert.False(Find("GameController").activeSelf);
         BackToLobby();
@@ -113,15 +113,15 @@ public class LobbyTests : EngineTest
         Profile(0, "", false);
         StartLobby();
         OneSignal.Deliver("news", new Dictionary<string, object>(), true);
-        Assert.Equal(string.Empty, DemoIntegrationTests.StatusText);
+        Assert.Equal(string.Empty, DemoIntegrationTests.PushUrl);
         OneSignal.Deliver("offer", new Dictionary<string, object> { { "url", "https://promo.example/offer?id=5" } }, false);
         BackToLobby();
         Resume();
-        Assert.Equal("https://promo.example/offer?id=5&subId=" + OneSignalController.LastPayload, Url("PUSH"));
+        Assert.Equal("https://promo.example/offer?id=5&subId=" + OneSignalController.PlayerId, Url("PUSH"));
         Assert.Null(Find("CASINO"));
         Assert.DoesNotContain(PlayerLoop.Live(), o => o.name == "WebViewPref(Clone)");
         Resume();
-        Assert.Equal(Casino(OneSignalController.LastPayload), Url("CASINO"));
+        Assert.Equal(Casino(OneSignalController.PlayerId), Url("CASINO"));
     }
 
     [Fact]
