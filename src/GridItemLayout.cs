@@ -1,17 +1,16 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 public class GridItemLayout : IItemLayout
 {
     /// <summary>
     /// Stays Vector2.zero until an Apply method sets it.
     /// </summary>
-    private Vector2 origin;
+    private Vector2 itemSize;
     public int GetContentHeight(int itemCount)
     {
         // A partial row counts as full: 7 items in 3 columns make 3 rows. rowHeight / 2 is integer
         // division, so y = -130 - 705 - 117 = -952.
-        int rowCount = Mathf.CeilToInt((float)itemCount / (float)columns);
+        int rowCount = Mathf.CeilToInt((float)itemCount / columns);
         return startY - rowHeight * rowCount - rowHeight / 2;
     }
     private int columns = 3;
@@ -19,9 +18,9 @@ public class GridItemLayout : IItemLayout
     private int rowHeight = 235;
     private int columnWidth = 230;
     private int startX = -230;
-    public UnityEngine.Vector2 GetItemSize()
+    public Vector2 GetItemSize()
     {
-        return origin;
+        return itemSize;
     }
     public void ApplyLayoutSettings(object[] settings)
     {
@@ -30,38 +29,38 @@ public class GridItemLayout : IItemLayout
         rowHeight = (int)settings[2];
         columnWidth = (int)settings[3];
         startX = (int)settings[4];
-        origin = (UnityEngine.Vector2)settings[5];
+        itemSize = (Vector2)settings[5];
     }
     public int GetSeventhRowY(int itemCount)
     {
-        int rowCount = Mathf.CeilToInt((float)itemCount / (float)columns);
+        int rowCount = Mathf.CeilToInt((float)itemCount / columns);
         return startY - rowHeight * rowCount - rowHeight / 7;
     }
-    public UnityEngine.Vector2 GetSlotPosition(int index)
+    public Vector2 GetSlotPosition(int index)
     {
         // The row is index / columns, so indexes 0 to 2 sit on startY. With the defaults,
         // index 4 gives row 1: y = -130 - 235 = -365, x = -230 + 230 = 0.
         int y = startY - index / columns * rowHeight;
         // columns must be non-zero, or index % columns throws DivideByZeroException.
         int x = startX + index % columns * columnWidth;
-        return new UnityEngine.Vector2((float)x, (float)y);
+        return new Vector2(x, y);
     }
-    public UnityEngine.Vector2 GetSlotPositionAlt(int index)
+    public Vector2 GetSlotPositionAlt(int index)
     {
         int y = startY - index / columns * rowHeight;
         int x = startX + index % columns * columnWidth;
-        return new UnityEngine.Vector2((float)x, (float)y);
+        return new Vector2(x, y);
     }
-    public UnityEngine.Vector2 GetItemPosition(int index)
+    public Vector2 GetItemPosition(int index)
     {
         // Using index + 1 moves slot 0 down one row, so y = -130 - 235 = -365.
-        int y = startY - Mathf.CeilToInt((float)(index + 1) / (float)columns) * rowHeight;
+        int y = startY - Mathf.CeilToInt((float)(index + 1) / columns) * rowHeight;
         int x = startX + index % columns * columnWidth;
-        return new UnityEngine.Vector2((float)x, (float)y);
+        return new Vector2(x, y);
     }
-    public UnityEngine.Vector2 GetBaseOrigin()
+    public Vector2 GetBaseOrigin()
     {
-        return origin;
+        return itemSize;
     }
     public void ApplyCompactSettings(object[] settings)
     {
@@ -70,15 +69,15 @@ public class GridItemLayout : IItemLayout
         rowHeight = (int)settings[4];
         columnWidth = (int)settings[7];
         startX = (int)settings[6];
-        origin = (UnityEngine.Vector2)settings[5];
+        itemSize = (Vector2)settings[5];
     }
-    public UnityEngine.Vector2 GetAnchorOrigin()
+    public Vector2 GetAnchorOrigin()
     {
-        return origin;
+        return itemSize;
     }
     public int GetHalfRowY(int itemCount)
     {
-        int rowCount = UnityEngine.Mathf.CeilToInt((float)itemCount / (float)columns);
+        int rowCount = Mathf.CeilToInt((float)itemCount / columns);
         return startY - rowHeight * rowCount - rowHeight / 2;
     }
     public void ApplyWideSettings(object[] settings)
@@ -88,23 +87,23 @@ public class GridItemLayout : IItemLayout
         rowHeight = (int)settings[4];
         columnWidth = (int)settings[2];
         startX = (int)settings[3];
-        origin = (UnityEngine.Vector2)settings[5];
+        itemSize = (Vector2)settings[5];
     }
-    public UnityEngine.Vector2 GetSlotPositionBase(int index)
+    public Vector2 GetSlotPositionBase(int index)
     {
         int y = startY - index / columns * rowHeight;
         int x = startX + index % columns * columnWidth;
-        return new UnityEngine.Vector2((float)x, (float)y);
+        return new Vector2(x, y);
     }
-    public UnityEngine.Vector2 GetLayoutOrigin()
+    public Vector2 GetLayoutOrigin()
     {
-        return origin;
+        return itemSize;
     }
-    public UnityEngine.Vector2 GetNextSlotPositionAlt(int index)
+    public Vector2 GetNextSlotPositionAlt(int index)
     {
-        int y = startY - Mathf.CeilToInt((float)(index + 1) / (float)columns) * rowHeight;
+        int y = startY - Mathf.CeilToInt((float)(index + 1) / columns) * rowHeight;
         int x = startX + index % columns * columnWidth;
-        return new UnityEngine.Vector2((float)x,(float) y);
+        return new Vector2(x, y);
     }
     public void SetLayoutValues(object[] settings)
     {
@@ -113,6 +112,6 @@ public class GridItemLayout : IItemLayout
         rowHeight = (int)settings[2];
         columnWidth = (int)settings[3];
         startX = (int)settings[4];
-        origin = (UnityEngine.Vector2)settings[5];
+        itemSize = (Vector2)settings[5];
     }
 }
