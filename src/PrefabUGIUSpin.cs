@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 public class PrefabUGIUSpin : MonoBehaviour
 {
@@ -10,13 +9,10 @@ public class PrefabUGIUSpin : MonoBehaviour
 
 	void Start()
 	{
-        Button btn;
         GameObject prefab = Instantiate(Resources.Load("5ReelSlot2D")) as GameObject;
         prefab.GetComponent<SlotSimpleGUI>().enabled = false;
 		
-        btn = GuiManager.Instance.getButton("Spin");
-        
-        btn.onClick.AddListener(
+        GuiManager.Instance.getButton("Spin").onClick.AddListener(
             delegate ()
             {
                 Debug.Log("Spinning");

@@ -7,9 +7,9 @@ public class SlotLines : MonoBehaviour
 	public float linesZorder = -0.001f;
 	public float payLineWidth = 0.1f;
 	public float strokeWidth = 0.075f;
-	public UnityEngine.Color payLineColor1 = UnityEngine.Color.white;
-	public UnityEngine.Color payLineColor2 = UnityEngine.Color.white;
-	public UnityEngine.Color strokeColor = UnityEngine.Color.black;
+	public Color payLineColor1 = Color.white;
+	public Color payLineColor2 = Color.white;
+	public Color strokeColor = Color.black;
 
 	public Shader linesShader;
 
@@ -92,7 +92,7 @@ createPaylines();
 	{
 		List<int> slotLine = _slot.lines[index].positions;
 		List<Vector3> points = new List<Vector3> ();
-		Vector3 firstSymbolPosition = Vector3.zero;
+		Vector3 symbolPosition = Vector3.zero;
 		// Each payline gets a slightly smaller z than the one before, because linesHolder.Count
 		// grows by one per payline. With the default -0.001, payline 0 sits at -0.001, payline 1
 		// at -0.0011 and payline 2 at -0.0012, so the lines do not overlap at the same depth.
@@ -101,23 +101,23 @@ createPaylines();
 		for (int i = 0; i < slotLine.Count; i++)
 		{
 			GameObject symbol = _slot.reels[i].symbols[slotLine[i]];
-			firstSymbolPosition = symbol.transform.position;
+			symbolPosition = symbol.transform.position;
 
 			if(i == 0)
 			{
 				// The start point sits one symbolWidth to the left of reel 0, so the line begins
 				// outside the reels.
-				Vector3 previous = new Vector3(_slot.reels[0].transform.position.x - _slot.reels[i].GetComponent<SlotReel>().symbolWidth, firstSymbolPosition.y, z);
+				Vector3 previous = new Vector3(_slot.reels[0].transform.position.x - _slot.reels[i].GetComponent<SlotReel>().symbolWidth, symbolPosition.y, z);
 				points.Add(previous);
 			}
 
-			Vector3 v = new Vector3(_slot.reels[i].transform.position.x, firstSymbolPosition.y,z);
+			Vector3 v = new Vector3(_slot.reels[i].transform.position.x, symbolPosition.y,z);
 			points.Add(v);
 		}
 
 		// The end point sits one symbolWidth past the last reel the payline uses, at the y of that
 		// payline's last symbol.
-		Vector3 last = new Vector3(_slot.reels[slotLine.Count-1].transform.position.x + _slot.reels[slotLine.Count-1].GetComponent<SlotReel>().symbolWidth, firstSymbolPosition.y, z);
+		Vector3 last = new Vector3(_slot.reels[slotLine.Count-1].transform.position.x + _slot.reels[slotLine.Count-1].GetComponent<SlotReel>().symbolWidth, symbolPosition.y, z);
 		points.Add(last);
 
 		return points;
