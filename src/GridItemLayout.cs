@@ -3,7 +3,7 @@ using UnityEngine;
 public class GridItemLayout : IItemLayout
 {
     /// <summary>
-    /// Stays Vector2.zero until an Apply method sets it.
+    /// Stays Vector2.zero until SetLayoutValues or an Apply method sets it.
     /// </summary>
     private Vector2 itemSize;
     public int GetContentHeight(int itemCount)
